@@ -26,11 +26,7 @@ while((line = Console.ReadLine()) != null)
 // About four seconds of frames, then the button's sprite, the total and each active die.
 void Show()
 {
-	for(int i = 0; i < 200; i++)
-	{
-		scene.Frame(0.02f);
-	}
-
+	scene.Frames(200);
 	Console.WriteLine("button " + scene.main.rollResetButton.image.sprite.name + ", total " + scene.main.textMeshObject.GetComponent<TextMesh>().text + ": "
 		+ string.Join(", ", scene.main.diceObjects.Where(d => d.gameObject.activeSelf).Select(d => d.value + " at " + d.transform.position)));
 }
@@ -99,19 +95,29 @@ public class Scene
 		return true;
 	}
 
+	// Frames of 0.02 seconds each.
+	public void Frames(int count)
+	{
+		for(int i = 0; i < count; i++)
+		{
+			Frame(0.02f);
+		}
+	}
+
 	// Active dice with gravity on fall and spin until they reach the table, knock and stop.
 	public void Frame(float seconds)
 	{
 		for(int i = 0; i < 6; i++)
 		{
 			Die_d6 die = main.diceObjects[i];
-			Rigidbody body = die.rigidbody;
-			Transform place = die.transform;
 
 			if(!die.gameObject.activeSelf)
 			{
 				continue;
 			}
+
+			Rigidbody body = die.rigidbody;
+			Transform place = die.transform;
 
 			if(body.useGravity && place.position.y > 0.5f)
 			{

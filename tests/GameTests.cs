@@ -56,12 +56,7 @@ public class GameTests
 		Assert.Equal("reset", scene.main.rollResetButton.image.sprite.name);
 		Assert.All(scene.main.diceObjects, d => Assert.True(d.rigidbody.useGravity && d.rigidbody.angularVelocity.magnitude > 0));
 
-		for(int i = 0; i < 30; i++)
-		{
-			scene.Frame(0.02f);
-		}
-
-
+		scene.Frames(30);
 		scene.Click("r");
 		Assert.Equal("roll", scene.main.rollResetButton.image.sprite.name);
 		Assert.Equal(new Vector3(-1, 12, 1), scene.main.diceObjects[0].transform.position);
@@ -83,10 +78,7 @@ public class GameTests
 		scene.main.diceObjects[2].value = 6;
 
 		scene.Click("r");
-		for(int i = 0; i < 200; i++)
-		{
-			scene.Frame(0.02f);
-		}
+		scene.Frames(200);
 
 		Assert.All(scene.main.diceObjects.Take(2), d => Assert.Equal(0.5f, d.transform.position.y));
 		Assert.Equal((scene.main.diceObjects[0].value + scene.main.diceObjects[1].value).ToString(), scene.main.textMeshObject.GetComponent<TextMesh>().text);
