@@ -13,9 +13,7 @@ public class SoundScript : MonoBehaviour
 			print("TriggerEnter called. Magnitude: " + transform.parent.gameObject.rigidbody.velocity.magnitude);
 			// Speed is capped at 3 and scaled to 0..1, so 1.5 gives volume 0.5 and anything from 3
 			// up plays at full volume.
-			float tempInput = Mathf.Min(3, transform.parent.gameObject.rigidbody.velocity.magnitude) / 3;
-
-			audioSource.volume = tempInput;
+			audioSource.volume = Mathf.Min(3, transform.parent.gameObject.rigidbody.velocity.magnitude) / 3;
 			audioSource.Play();
 		}
 
