@@ -70,10 +70,7 @@ namespace UnityEngine
 		public string name;
 	}
 
-	public class AudioClip
-	{
-		public string name;
-	}
+	public class AudioClip { }
 
 	// Stands in for the sound device: Play writes a line with the volume.
 	public class AudioSource : Component
